@@ -106,8 +106,8 @@ namespace SkinEx.Tests
             using (Form owner = ShowOwner())
             {
                 Task call = Task.Run(() => MessageBoxEx.Show("保存成功", owner, 1));
-                PumpUntil(() => call.IsCompleted, 3);
-                call.Wait();
+                Assert.True(PumpUntil(() => call.IsCompleted, 3));
+                Assert.Null(call.Exception);
                 FrmMsgTemp toast = MessageBoxEx.Entity;
                 Assert.True(toast.Visible);
                 Assert.Equal("保存成功", toast.Text);
