@@ -61,8 +61,9 @@ namespace CXSkinEx
                     Entity.TopMost = true;
                     // Centres the toast on control; e.g. control at (100, 100) sized 800x600 and a
                     // 290x65 toast give (355, 368). Location is in screen terms only for a
-                    // top-level form.
-                    Entity.Location = new Point(control.Location.X + control.Width / 2 - Entity.Width / 2, control.Location.Y + control.Height / 2 - Entity.Height / 2);
+                    // top-level form, so a child control's Location goes through its parent.
+                    Point location = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+                    Entity.Location = new Point(location.X + control.Width / 2 - Entity.Width / 2, location.Y + control.Height / 2 - Entity.Height / 2);
                     // An already visible toast just takes the new text and timeout; a changed text
                     // restarts its countdown.
                     if (!Entity.Visible)
@@ -110,7 +111,8 @@ namespace CXSkinEx
                     Entity.Text = txt;
                     Entity.Timeout = timeount;
                     Entity.StartPosition = FormStartPosition.Manual;
-                    Entity.Location = new Point(control.Location.X + control.Width / 2 - Entity.Width / 2, control.Location.Y + control.Height / 2 - Entity.Height / 2);
+                    Point location = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+                    Entity.Location = new Point(location.X + control.Width / 2 - Entity.Width / 2, location.Y + control.Height / 2 - Entity.Height / 2);
                     if (!Entity.Visible)
                     {
                         Entity.ShowDialog(control);
@@ -153,8 +155,10 @@ namespace CXSkinEx
         /// </summary>
         public static DialogResult ShowDialog(string txt,string title, MessageBoxButtons buttons, MessageBoxExIcon icon)
         {
-            FrmMessageBox frmMessageBox = new FrmMessageBox(txt, title, buttons, icon);
-            return frmMessageBox.ShowDialog();
+            using (FrmMessageBox frmMessageBox = new FrmMessageBox(txt, title, buttons, icon))
+            {
+                return frmMessageBox.ShowDialog();
+            }
         }
     }
 }

@@ -64,9 +64,9 @@ namespace SkinEx
                     break;
                 case MessageBoxButtons.OKCancel:
                 case MessageBoxButtons.YesNo:
-                    ButtonEx ok = new ButtonEx() { Text = "确 定", Size = size };
+                    ButtonEx ok = new ButtonEx() { Text = buttons == MessageBoxButtons.YesNo ? "是" : "确 定", Size = size };
 
-                    ButtonEx cancel = new ButtonEx() { Text = "取 消", Size = size, BaseColor = Color.Transparent, ForeColor = Color.Black };
+                    ButtonEx cancel = new ButtonEx() { Text = buttons == MessageBoxButtons.YesNo ? "否" : "取 消", Size = size, BaseColor = Color.Transparent, ForeColor = Color.Black };
 
                     PanelEx panelEx5 = new PanelEx();
                     panelEx3.Controls.Add(panelEx5);
@@ -82,11 +82,11 @@ namespace SkinEx
                     cancel.Location = new Point(size.Width + dis * 2, 0);
                     ok.MouseClick += (ss, ee) =>
                     {
-                        DialogResult = DialogResult.OK;
+                        DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
                     };
                     cancel.MouseClick += (ss, ee) =>
                     {
-                        DialogResult = DialogResult.Cancel;
+                        DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.No : DialogResult.Cancel;
                     };
                     break;
                 case MessageBoxButtons.YesNoCancel:

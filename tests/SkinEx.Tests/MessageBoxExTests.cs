@@ -143,7 +143,10 @@ namespace SkinEx.Tests
             Assert.Equal(new[] { "确 定", "取 消" }, cancel.Buttons);
             Assert.Equal("提示", cancel.Title);
             Assert.Equal(DialogResult.Cancel, cancel.Result);
-            Assert.Equal(DialogResult.OK, ShowAndClick("确 定", () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo)).Result);
+            Shown yes = ShowAndClick("是", () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo));
+            Assert.Equal(new[] { "是", "否" }, yes.Buttons);
+            Assert.Equal(DialogResult.Yes, yes.Result);
+            Assert.Equal(DialogResult.No, ShowAndClick("否", () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo)).Result);
         }
 
         [Fact]
