@@ -143,10 +143,11 @@ namespace SkinEx.Tests
             Assert.Equal(new[] { "确 定", "取 消" }, cancel.Buttons);
             Assert.Equal("提示", cancel.Title);
             Assert.Equal(DialogResult.Cancel, cancel.Result);
-            Shown yes = ShowAndClick("是", () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo));
+            Func<DialogResult> yesNo = () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo);
+            Shown yes = ShowAndClick("是", yesNo);
             Assert.Equal(new[] { "是", "否" }, yes.Buttons);
             Assert.Equal(DialogResult.Yes, yes.Result);
-            Assert.Equal(DialogResult.No, ShowAndClick("否", () => MessageBoxEx.ShowDialog("确定删除吗？", MessageBoxButtons.YesNo)).Result);
+            Assert.Equal(DialogResult.No, ShowAndClick("否", yesNo).Result);
         }
 
         [Fact]
