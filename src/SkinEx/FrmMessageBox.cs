@@ -33,8 +33,7 @@ namespace SkinEx
             {
                 // The image is looked up in the resources by the enum name, so every value other
                 // than None needs a resource of that name; a missing one leaves the picture empty.
-                Image img = Resources.ResourceManager.GetObject(icon.ToString()) as Image;
-                this.pictureBoxEx1.Image = img;
+                this.pictureBoxEx1.Image = Resources.ResourceManager.GetObject(icon.ToString()) as Image;
 
             }
             else
